@@ -11,9 +11,6 @@ public class storyUIManager : MonoBehaviour {
 	public Text storyText;
 	
 	void Awake() {
-		// Removes both page buttons as soon as the scene loads.
-		Destroy (next.gameObject);
-		Destroy (previous.gameObject);
 	}
 	// Use this for initialization
 	void Start() {
