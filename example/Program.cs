@@ -39,12 +39,12 @@ public class Program {
 					}
 				} else if (words.Length > 0) {
 					MethodInfo button = script.GetType ().GetMethod (words [0]);
+					if (button == null) {
+						throw new Exception ("No button calls " + words [0]);
+					}
 					object[] arguments = new object[words.Length - 1];
 					for (int i = 1; i < words.Length; i++) {
 						arguments [i - 1] = int.Parse (words [i]);
-					}
-					if (button == null) {
-						throw new Exception ("No button calls " + words [0]);
 					}
 					button.Invoke (script, arguments);
 				}
