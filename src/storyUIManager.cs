@@ -10,8 +10,6 @@ public class storyUIManager : MonoBehaviour {
 	public Button previous;
 	public Text storyText;
 	
-	void Awake() {
-	}
 	// Use this for initialization
 	void Start() {
 	}
