@@ -41,7 +41,7 @@ namespace UnityEngine {
 		internal string repeating;
 		internal float nextTime, rate;
 
-		// One a behaviour: src/ needs no more.
+		// One per behaviour: src/ needs no more.
 		public void InvokeRepeating (string methodName, float time, float repeatRate) {
 			repeating = methodName;
 			nextTime = Time.time + time;
